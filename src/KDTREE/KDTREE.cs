@@ -175,7 +175,7 @@ namespace KDTREE
                     rad = hor;
 
                     
-                if (cl.Count < k)//nemame dost v okruhu k.prechadzame aj druhu stranu
+                if (cl.Count <= k)//nemame dost v okruhu k.prechadzame aj druhu stranu
                     findNear(n.right, ref cl, ref rad, k, x, y);
             }
             else
@@ -184,7 +184,7 @@ namespace KDTREE
                 cl.Add(n);
                 if (rad < hor)
                     rad = hor;
-                if (cl.Count<k)
+                if (cl.Count<=k)
                     findNear(n.left, ref cl, ref rad, k, x, y);
             }
         }

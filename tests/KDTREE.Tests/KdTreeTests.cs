@@ -56,6 +56,16 @@ namespace KDTREE.Tests
         }
 
         [Fact]
+        public void OneNearestSearchesTheFarSideOfTheFirstNode()
+        {
+            KdTree tree = Tree(400, 500, 450, 100);
+            tree.findClosest(350, 120, 1);
+            Bitmap bmp = Draw(tree);
+            Assert.True(Is(bmp, 450, 100, Color.Green));
+            Assert.False(Is(bmp, 400, 500, Color.Green));
+        }
+
+        [Fact]
         public void RectangleFillsThePointsInsideBrownFromEitherCorner()
         {
             KdTree tree = Tree(400, 300, 200, 100, 600, 500, 250, 150);
