@@ -10,8 +10,6 @@ namespace KDTREE
     {//0 strom, 1 range(brown), 2 knn(green), 3 susedne(limegreen, aqua)
         KdNode root;
         List<Point> body = new List<Point>();
-        static Comparison<Point> c;
-        static Comparison<Point> f;
         int drawmode;
         List<KdNode> kNN = new List<KdNode>();
         List<KdNode> rang = new List<KdNode>();
