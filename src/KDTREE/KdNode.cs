@@ -72,7 +72,7 @@ namespace KDTREE
                 }
             }
         }
-        //koli tomu, ze to vo females priradzuje doprava, tak musim pre lavy podstrom nastavit right==false
+        //koli tomu, ze to vo buildTree priradzuje doprava, tak musim pre lavy podstrom nastavit right==false
         public Rectangle plochasided(bool right)
         {
             Rectangle b = this.plocha();
